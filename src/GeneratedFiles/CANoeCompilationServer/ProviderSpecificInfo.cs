@@ -108,13 +108,12 @@ namespace Vector.CANoe.FunctionBus.ApiImpl
 			base.SerializeData(archive);
 			archive.AddEnum<Vector.CANoe.FunctionBus.Editing.DefinitionProvider>(ProviderType);
 			archive.AddEnum<Vector.CANoe.FunctionBus.Editing.DefinitionProvider>(Creator);
-			archive.AddSerializableObject((object)Part);
+			archive.AddSerializableObject(Part);
 		}
 
 		private void SetPart(ISerializable loaded)
 		{
-			Vector.CANoe.FunctionBus.Editing.ILibraryPart newValue = (Vector.CANoe.FunctionBus.Editing.ILibraryPart)(object)loaded;
-			Part = newValue;
+			Part = (Vector.CANoe.FunctionBus.Editing.ILibraryPart)loaded;
 		}
 	}
 }
