@@ -1,5 +1,3 @@
-using System;
-
 using Vector.System;
 using Vector.System.Serialization;
 using Vector.CANoe.FunctionBus.Editing;
@@ -123,7 +121,7 @@ namespace Vector.CANoe.FunctionBus.ApiImpl
 
 		internal static void RegisterForSerialization()
 		{
-			sClassId = ClassRegistry.Instance.RegisterSerializableClass("AutosarImporterProvider", new Func<BinaryReadArchive, ISerializable>(CreateFromBinaryData));
+			sClassId = ClassRegistry.Instance.RegisterSerializableClass("AutosarImporterProvider", CreateFromBinaryData);
 		}
 	}
 }

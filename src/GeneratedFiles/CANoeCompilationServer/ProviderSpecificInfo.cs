@@ -1,5 +1,3 @@
-using System;
-
 using Vector.System.Serialization;
 using Vector.CANoe.FunctionBus.Editing;
 using Vector.CANoe.FunctionBus;
@@ -96,7 +94,7 @@ namespace Vector.CANoe.FunctionBus.ApiImpl
 			ProviderType = providerType;
 			archive.Get<Vector.CANoe.FunctionBus.Editing.DefinitionProvider>(ref creator);
 			Creator = creator;
-			archive.GetSerializableObject(new Action<ISerializable>(SetPart));
+			archive.GetSerializableObject(SetPart);
 		}
 
 		protected ProviderInfoBase()
